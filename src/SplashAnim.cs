@@ -24,7 +24,7 @@ public class SplashAnim : MonoBehaviour
 
     private void PlayAnim()
     {
-        Invoke("StartText", 0.15f);
+        Invoke("SendgObjForAnim", 0.15f);
     }
 
     private void SendgObjForAnim()
