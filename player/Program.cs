@@ -114,7 +114,7 @@ public static class Player
 		}
 	}
 
-	static GameObject Sprite (string name, string tag = "Untagged")
+	static GameObject WithSprite (string name, string tag = "Untagged")
 	{
 		GameObject o = new GameObject (name) { tag = tag };
 		o.AddComponent<SpriteRenderer> ();
@@ -123,7 +123,7 @@ public static class Player
 
 	static GameObject Touchable (string name, string tag = "Untagged")
 	{
-		GameObject o = Sprite (name, tag);
+		GameObject o = WithSprite (name, tag);
 		o.AddComponent<Button> ();
 		return o;
 	}
@@ -131,8 +131,8 @@ public static class Player
 	static void Splash ()
 	{
 		SplashAnim anim = new GameObject ("Splash").AddComponent<SplashAnim> ();
-		anim.gObjs = Enumerable.Range (1, 6).Select (i => Sprite ("Piece" + i)).ToArray ();
-		GameObject backdrop = Sprite ("Backdrop");
+		anim.gObjs = Enumerable.Range (1, 6).Select (i => WithSprite ("Piece" + i)).ToArray ();
+		GameObject backdrop = WithSprite ("Backdrop");
 		backdrop.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 		GameObject title = new GameObject ("Title");
 		title.AddComponent<TextMesh> ().color = new Color (1, 1, 1, 0);
