@@ -65,9 +65,9 @@ public static class Player
 		string command = words.Length > 0 ? words [0] : "";
 		string arg = words.Length == 2 ? words [1] : null;
 		if (command == "wait" && float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) {
-			for (int i = 0; i < Math.Round (seconds * 60); i++) {
+			for (int i = 0; i < Math.Round (seconds / Time.deltaTime); i++) {
 				Host.Step ();
-				Thread.Sleep (1000 / 60);
+				Thread.Sleep (TimeSpan.FromSeconds (Time.deltaTime));
 			}
 		} else if (command == "tap" && arg != null) {
 			GameObject target = GameObject.Find (arg);
