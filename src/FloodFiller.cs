@@ -18,7 +18,7 @@ public static class FloodFiller
         
         tarGetCol = targetColor;
 
-        if (targetColor == replaceColor)            //no fill to be done!
+        if (targetColor == (Color32)replaceColor)            //no fill to be done!
             return;
 
         Queue<Point> q = new Queue<Point>();
@@ -31,7 +31,7 @@ public static class FloodFiller
             if (pixels[p.x + p.y * width] == targetColor && pixels[p.x + p.y * width] != Color.black)
             {
                 Point w = p, e = p;
-                while (w.x > 0 && pixels[w.x + w.y * width] == targetColor && pixels[w.x + w.y * width] != Color.black) //move west
+                while (w.x >= 0 && pixels[w.x + w.y * width] == targetColor && pixels[w.x + w.y * width] != Color.black) //move west
                 {
                     pixels[w.x + w.y * width] = replaceColor;
                     w.x--;
@@ -40,7 +40,7 @@ public static class FloodFiller
 
                 w = p;  //reset
                 w.x++;
-                while (w.x < width - 1 && pixels[w.x + w.y * width] == targetColor && pixels[w.x + w.y * width] != Color.black)  //move east
+                while (w.x < width && pixels[w.x + w.y * width] == targetColor && pixels[w.x + w.y * width] != Color.black)  //move east
                 {
                     pixels[w.x + w.y * width] = replaceColor;
                     w.x++;
@@ -56,7 +56,7 @@ public static class FloodFiller
                 {
                     w.x = (short)x;
                     e.x = (short)x;
-                    if (w.y < height - 1 && pixels[w.x + w.y * width] == targetColor) // north
+                    if (w.y < height && pixels[w.x + w.y * width] == targetColor) // north
                     {
                         q.Enqueue(w);
                     }

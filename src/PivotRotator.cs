@@ -63,7 +63,7 @@ public class PivotRotator : MonoBehaviour
 		Quaternion originalAngles = base.gameObject.transform.localRotation;
 		originalAngles.eulerAngles = new Vector3 (0f, this.startAngle, 0f);
 		float speed = Vector3.Distance (new Vector3 (0f, this.startAngle, 0f), new Vector3 (0f, this.endAngle, 0f)) / frameTime;
-		while (originalAngles.eulerAngles.y != this.endAngle) {
+		while (Mathf.Abs (Mathf.DeltaAngle (originalAngles.eulerAngles.y, this.endAngle)) > 0.01f) {
 			startTime += 1f / frameTime;
 			originalAngles.eulerAngles = Vector3.MoveTowards (originalAngles.eulerAngles, new Vector3 (0f, this.endAngle, 0f), speed);
 			if (base.transform.CompareTag ("Buttons")) {

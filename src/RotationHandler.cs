@@ -157,6 +157,7 @@ public class RotationHandler : MonoBehaviour
 			this.i++;
 		}
 		this.HideButtons ();
+		base.StopAllCoroutines ();
 		base.StartCoroutine (this.resetImageCategories ());
 	}
 

@@ -21,7 +21,7 @@ public class SpriteSetter : MonoBehaviour
 
             
             image = new Texture2D(texWidth, texHeight, TextureFormat.PVRTC_RGBA4, false);
-			if(DataManager.Instance.FileReaderBytes(PlayerPrefs.GetString(gameObject.GetComponent <DataHolder>().fileName))!=null)
+			if(DataManager.Instance.FileReaderBytes(PlayerPrefs.GetString(gameObject.GetComponent <DataHolder>().thumbName))!=null)
 			{
 				// LoadImage resizes and reformats the texture to match the decoded bytes.
 				image.LoadImage (DataManager.Instance.FileReaderBytes(PlayerPrefs.GetString(gameObject.GetComponent <DataHolder>().thumbName)));

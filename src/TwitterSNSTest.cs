@@ -43,6 +43,10 @@ public class TwitterSNSTest : MonoBehaviour {
 	IEnumerator LoadImageFromWeb(string url) {
 		WWW www = new WWW( url );
 		yield return www;
+		if (www.error != null) {
+			Debug.Log("LoadImageFromWeb failed: " + www.error);
+			yield break;
+		}
 		byte[] imgBytes = www.bytes;
 		TwitterSNS.Instance().PostImage(imgBytes, "Image description");
 	}

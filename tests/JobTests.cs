@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -64,20 +65,22 @@ public class JobTests
 	}
 
 	[Fact]
-	public void SavedThumbnailIsShownOnlyWhenTheDesignAndItsThumbAreSaved ()
+	public void SavedThumbnailIsShownOnlyWhenItsFileIsThere ()
 	{
 		string art = Path.Combine (AppContext.BaseDirectory, "Resources", "ActualPOC");
 		File.WriteAllLines ("playerprefs.txt", new[] {
 			"vitoriaOne=" + Path.Combine (art, "pink_button.png"),
 			"ThumbvitoriaOne=" + Path.Combine (art, "blue_button.png"),
 			"ThumbvictoriaTwo=" + Path.Combine (art, "blue_button.png"),
+			"victoriaThree=" + Path.Combine (art, "blue_button.png"),
+			"ThumbvictoriaThree=" + Path.Combine (art, "missing.png"),
 		});
 		try {
 			Player.Boot ("CategorySelection");
 			Texture2D thumb = Get<SpriteRenderer> ("Image1").sprite.texture;
 			Assert.Equal ((64, 32), (thumb.width, thumb.height));
 			Assert.Equal (new Color32 (255, 255, 255, 255), thumb.GetPixels32 () [0]);
-			Assert.Null (Get<SpriteRenderer> ("Image2").sprite);
+			Assert.Equal (64, Get<SpriteRenderer> ("Image2").sprite.texture.width);
 			Assert.Null (Get<SpriteRenderer> ("Image3").sprite);
 		} finally {
 			File.Delete ("playerprefs.txt");
@@ -135,6 +138,15 @@ public class JobTests
 		FloodFiller.RevisedQueueFloodFill (texture, 2, 3, red, false);
 		Assert.Equal (filled, texture.GetPixels32 ());
 		Assert.Equal (red, FloodFiller.tarGetCol);
+
+		// A colour that 8-bit pixels can't hold exactly, filled again on a 1 × 2 region already painted with it.
+		Color32[] two = Enumerable.Repeat ((Color32)Color.black, 12).ToArray ();
+		two [4] = two [7] = new Color32 (255, 255, 255, 255);
+		texture = new Texture2D (3, 4, TextureFormat.PVRTC_RGBA4, false);
+		texture.SetPixels32 (two);
+		Color grey = new Color (0.5f, 0.5f, 0.5f, 1);
+		FloodFiller.RevisedQueueFloodFill (texture, 1, 1, grey, false);
+		Assert.True (Task.Run (() => FloodFiller.RevisedQueueFloodFill (texture, 1, 2, grey, false)).Wait (5000));
 	}
 
 	[Fact]
@@ -169,6 +181,12 @@ public class JobTests
 		button.CallRotate ();
 		Player.Do ("wait 1");
 		Assert.Equal (1, turned);
+		button.onRotationComplete += () => turned++;
+		button.startAngle = 45;
+		button.endAngle = -45;
+		button.CallRotate ();
+		Player.Do ("wait 1");
+		Assert.Equal ((315f, 2), (At ("Category1").localRotation.eulerAngles.y, turned));
 	}
 
 	[Fact]

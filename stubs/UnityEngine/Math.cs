@@ -63,6 +63,7 @@ namespace UnityEngine
 		public static float Clamp (float value, float min, float max) => Math.Clamp (value, min, max);
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Math.Clamp (t, 0, 1);
 		public static float Abs (float f) => Math.Abs (f);
+		public static float DeltaAngle (float current, float target) => ((target - current) % 360 + 540) % 360 - 180;
 		public static int Min (int a, int b) => Math.Min (a, b);
 	}
 

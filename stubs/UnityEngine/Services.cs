@@ -151,6 +151,7 @@ namespace UnityEngine
 		}
 
 		internal bool isDone => download.IsCompleted;
+		public string error => download.IsFaulted ? download.Exception.InnerException.Message : null;
 		public byte[] bytes => download.IsCompletedSuccessfully ? download.Result : new byte[0];
 	}
 
