@@ -52,10 +52,8 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles {
 			get => angles;
-			set => angles = new Vector3 (Wrap (value.x), Wrap (value.y), Wrap (value.z));
+			set => angles = new Vector3 (Mathf.Wrap (value.x), Mathf.Wrap (value.y), Mathf.Wrap (value.z));
 		}
-
-		static float Wrap (float angle) => (angle % 360 + 360) % 360;
 	}
 
 	public static class Mathf
@@ -63,8 +61,11 @@ namespace UnityEngine
 		public static float Clamp (float value, float min, float max) => Math.Clamp (value, min, max);
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Math.Clamp (t, 0, 1);
 		public static float Abs (float f) => Math.Abs (f);
-		public static float DeltaAngle (float current, float target) => ((target - current) % 360 + 540) % 360 - 180;
+		public static float DeltaAngle (float current, float target) => Wrap (target - current + 180) - 180;
 		public static int Min (int a, int b) => Math.Min (a, b);
+
+		/// <summary>The angle in [0, 360).</summary>
+		internal static float Wrap (float angle) => (angle % 360 + 360) % 360;
 	}
 
 	public struct Color
