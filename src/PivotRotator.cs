@@ -58,16 +58,13 @@ public class PivotRotator : MonoBehaviour
 
 	public IEnumerator pivotRotate ()
 	{
-		float startTime = 0f;
-		float frameTime = this.framesTime;
-		Quaternion originalAngles = base.gameObject.transform.localRotation;
-		originalAngles.eulerAngles = new Vector3 (0f, this.startAngle, 0f);
-		float speed = Vector3.Distance (new Vector3 (0f, this.startAngle, 0f), new Vector3 (0f, this.endAngle, 0f)) / frameTime;
-		while (Mathf.Abs (Mathf.DeltaAngle (originalAngles.eulerAngles.y, this.endAngle)) > 0.01f) {
-			startTime += 1f / frameTime;
-			originalAngles.eulerAngles = Vector3.MoveTowards (originalAngles.eulerAngles, new Vector3 (0f, this.endAngle, 0f), speed);
+		Quaternion currentRotation = base.gameObject.transform.localRotation;
+		currentRotation.eulerAngles = new Vector3 (0f, this.startAngle, 0f);
+		float speed = Vector3.Distance (new Vector3 (0f, this.startAngle, 0f), new Vector3 (0f, this.endAngle, 0f)) / this.framesTime;
+		while (Mathf.Abs (Mathf.DeltaAngle (currentRotation.eulerAngles.y, this.endAngle)) > 0.01f) {
+			currentRotation.eulerAngles = Vector3.MoveTowards (currentRotation.eulerAngles, new Vector3 (0f, this.endAngle, 0f), speed);
 			if (base.transform.CompareTag ("Buttons")) {
-				base.gameObject.transform.localRotation = originalAngles;
+				base.gameObject.transform.localRotation = currentRotation;
 			}
 			yield return new WaitForSeconds (0f);
 		}
@@ -76,21 +73,18 @@ public class PivotRotator : MonoBehaviour
 			this.onRotationComplete ();
 			this.onRotationComplete = null;
 		}
-		yield break;
 	}
 
 	private IEnumerator ScaleObject ()
 	{
-		float startTime = 0f;
 		float frameTime = this.framesTime / 2f;
-		Vector3 origScale = new Vector3 (this.startScale, this.startScale, this.startScale);
+		Vector3 currentScale = new Vector3 (this.startScale, this.startScale, this.startScale);
 		Vector3 endingScale = new Vector3 (this.endScale, this.endScale, this.endScale);
-		float speed = Vector3.Distance (origScale, endingScale) / frameTime;
-		while (origScale.y < endingScale.y) {
-			startTime += 1f / frameTime;
-			origScale = Vector3.MoveTowards (origScale, endingScale, speed);
+		float speed = Vector3.Distance (currentScale, endingScale) / frameTime;
+		while (currentScale.y < endingScale.y) {
+			currentScale = Vector3.MoveTowards (currentScale, endingScale, speed);
 			if (base.transform.CompareTag ("Images")) {
-				base.gameObject.transform.localScale = origScale;
+				base.gameObject.transform.localScale = currentScale;
 			}
 			yield return null;
 		}
@@ -99,6 +93,5 @@ public class PivotRotator : MonoBehaviour
 			this.onAnimComplete = null;
 		}
 		yield return new WaitForEndOfFrame ();
-		yield break;
 	}
 }
