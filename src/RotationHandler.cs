@@ -34,21 +34,21 @@ public class RotationHandler : MonoBehaviour
 		this.DefaultImages ();
 		ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
 		this.newSelection = false;
-		this.buttons [0].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryOne));
-		this.buttons [1].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryTwo));
-		this.buttons [2].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryThree));
-		this.buttons [3].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryFour));
-		this.buttons [4].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryFive));
-		this.buttons [5].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategorySix));
-		this.buttons [6].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategorySeven));
-		this.buttons [7].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryEight));
-		this.buttons [8].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryNine));
-		this.buttons [9].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.CategoryTen));
-		this.menuButt.GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.Reset));
+		this.buttons [0].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryOne);
+		this.buttons [1].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryTwo);
+		this.buttons [2].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryThree);
+		this.buttons [3].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryFour);
+		this.buttons [4].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryFive);
+		this.buttons [5].GetComponent<Button> ().CallOnTouchUpInside (this.CategorySix);
+		this.buttons [6].GetComponent<Button> ().CallOnTouchUpInside (this.CategorySeven);
+		this.buttons [7].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryEight);
+		this.buttons [8].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryNine);
+		this.buttons [9].GetComponent<Button> ().CallOnTouchUpInside (this.CategoryTen);
+		this.menuButt.GetComponent<Button> ().CallOnTouchUpInside (this.Reset);
 		this.i = 0;
 		while (this.i < this.images.Length) {
-			this.images [this.i].GetComponent<DataHolder> ().Index = 0 + this.i;
-			this.images [this.i].GetComponent<Button> ().CallOnTouchUpInside (new Button.OnTouchUpInsideDelegate (this.images [this.i].GetComponent<DataHolder> ().loadGamePlay));
+			this.images [this.i].GetComponent<DataHolder> ().Index = this.i;
+			this.images [this.i].GetComponent<Button> ().CallOnTouchUpInside (this.images [this.i].GetComponent<DataHolder> ().loadGamePlay);
 			this.i++;
 		}
 		this.strCatNames = new string[9];
@@ -117,7 +117,6 @@ public class RotationHandler : MonoBehaviour
 			this.imageCategories.transform.position = new Vector3 (this.imageCategories.transform.position.x, this.imageCategories.transform.position.y - frameSpeed, this.imageCategories.transform.position.z);
 			yield return new WaitForEndOfFrame ();
 		}
-		yield break;
 	}
 
 	private void SelectionComplete ()
@@ -528,8 +527,6 @@ public class RotationHandler : MonoBehaviour
 			0.9f
 		};
 		this.i = 0;
-		Quaternion origRotation = this.buttons [0].transform.localRotation;
-		origRotation.eulerAngles = new Vector3 (0f, 0f, 0f);
 		while (this.i < this.buttons.Length) {
 			this.buttons [this.i].GetComponent<PivotRotator> ().framesTime = 24f;
 			this.buttons [this.i].GetComponent<PivotRotator> ().test = this.buttons [this.i];
@@ -543,7 +540,6 @@ public class RotationHandler : MonoBehaviour
 			this.i = 0;
 			while (this.i < this.images.Length) {
 				this.images [this.i].GetComponent<PivotRotator> ().framesTime = 90f;
-				this.images [this.i].GetComponent<PivotRotator> ().onAnimComplete += null;
 				this.images [this.i].GetComponent<PivotRotator> ().CallScale ();
 				this.i++;
 			}
