@@ -63,8 +63,7 @@ public class SplashAnim : MonoBehaviour
 
     IEnumerator FadeInText(GameObject g)
     {
-        float frameTime = frameDuration;
-        float frameSpeed = 1 / (frameTime * 10);
+        float frameSpeed = 1 / (frameDuration * 10);
 
 
 
@@ -80,8 +79,7 @@ public class SplashAnim : MonoBehaviour
 
     IEnumerator FadeIn(GameObject g)
     {
-        float frameTime = frameDuration;
-        float frameSpeed = 1 / (frameTime * 5);
+        float frameSpeed = 1 / (frameDuration * 5);
 
         g.transform.GetComponent<SpriteRenderer>().color = new Color(g.transform.GetComponent<SpriteRenderer>().color.r, g.transform.GetComponent<SpriteRenderer>().color.g, g.transform.GetComponent<SpriteRenderer>().color.b, 0);
 
@@ -95,9 +93,8 @@ public class SplashAnim : MonoBehaviour
 
     IEnumerator PopIn(GameObject g)
     {
-        float frameTime = frameDuration;
         g.transform.localScale = new Vector3(0, 0, 0);
-        float frameSpeed = Vector3.Distance(g.transform.localScale, new Vector3(endScale, endScale, endScale)) / frameTime;
+        float frameSpeed = Vector3.Distance(g.transform.localScale, new Vector3(endScale, endScale, endScale)) / frameDuration;
         while (g.transform.localScale.x < endScale)
         {
             g.transform.localScale = new Vector3(g.transform.localScale.x + frameSpeed, g.transform.localScale.y + frameSpeed, g.transform.localScale.z + frameSpeed);
