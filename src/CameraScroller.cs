@@ -9,8 +9,8 @@ public class CameraScroller : MonoBehaviour
 	public float verticalLowerLimit = 0.5f;
 	private float minZoom = -7.2f;
 	private float scrollSpeed = 0.6f;
-	private float previousCameraPosition;
-	private float currentCameraPosition;
+	private float previousTouchPos;
+	private float currentTouchPos;
 	private float worldUnitsPerScreenPixel;
 	private float speedToAutoScroll = 0.2f;
 	private bool hasMomentum = false;
@@ -36,10 +36,10 @@ public class CameraScroller : MonoBehaviour
 	/// <summary>
 	/// The camera is not moved here; the new limits apply at the next drag or glide.
 	/// </summary>
-	public void setParams(float u, float l)
+	public void setParams(float upperLimit, float lowerLimit)
 	{
-		verticalLimit = u;
-		verticalLowerLimit = l;
+		verticalLimit = upperLimit;
+		verticalLowerLimit = lowerLimit;
 	}
 
 	public void Update()
@@ -50,18 +50,18 @@ public class CameraScroller : MonoBehaviour
 			initialTouchPos = Input.mousePosition.y * worldUnitsPerScreenPixel;
 			touchStartTime = Time.time;
 			initYTouch = Input.mousePosition.y; 
-			currentCameraPosition = Input.mousePosition.y * worldUnitsPerScreenPixel;
-			previousCameraPosition = currentCameraPosition;
+			currentTouchPos = Input.mousePosition.y * worldUnitsPerScreenPixel;
+			previousTouchPos = currentTouchPos;
 			dragging = true;
 		} 
 		else if (Input.GetMouseButton (0) && dragging) 
 		{
-			currentCameraPosition = Input.mousePosition.y * worldUnitsPerScreenPixel;
+			currentTouchPos = Input.mousePosition.y * worldUnitsPerScreenPixel;
 			// Moves by the pointer delta times scrollSpeed, clamped to the limits. A delta of 0.5
 			// units moves the camera 0.3.
-			float posY = Mathf.Clamp (transform.position.y - (previousCameraPosition - currentCameraPosition) * scrollSpeed, verticalLowerLimit, verticalLimit);
+			float posY = Mathf.Clamp (transform.position.y - (previousTouchPos - currentTouchPos) * scrollSpeed, verticalLowerLimit, verticalLimit);
 			transform.position = new Vector3 (transform.position.x, posY, transform.position.z);
-			previousCameraPosition = currentCameraPosition;
+			previousTouchPos = currentTouchPos;
 		} 
 		else if (Input.GetMouseButtonUp (0)) 
 		{
