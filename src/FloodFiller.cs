@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public static class FloodFiller
 {
-    public static Color tarGetCol;
+    public static Color lastTargetColor;
 
     //slowly floodfills into corners if block is diagonal
     //a bit overdraws pixels
@@ -16,7 +16,7 @@ public static class FloodFiller
 
         Color targetColor = pixels[hitX + hitY * width];
         
-        tarGetCol = targetColor;
+        lastTargetColor = targetColor;
 
         if (targetColor == (Color32)replaceColor)            //no fill to be done!
             return;

@@ -137,7 +137,7 @@ public class JobTests
 
 		FloodFiller.RevisedQueueFloodFill (texture, 2, 3, red, false);
 		Assert.Equal (filled, texture.GetPixels32 ());
-		Assert.Equal (red, FloodFiller.tarGetCol);
+		Assert.Equal (red, FloodFiller.lastTargetColor);
 
 		// A colour that 8-bit pixels can't hold exactly, filled again on a 1 × 2 region already painted with it.
 		Color32[] two = Enumerable.Repeat ((Color32)Color.black, 12).ToArray ();
